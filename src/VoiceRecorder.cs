@@ -54,7 +54,7 @@ public class VoiceRecorder : MonoBehaviour
             isRecording = false;
             Microphone.End(null);
             print("stop recording");
-            StartCoroutine(DelayPlay());
+            StartCoroutine(DelayPlay(recording));
         }
 
         if (isRecording == false)
@@ -87,12 +87,12 @@ public class VoiceRecorder : MonoBehaviour
     /// Shows an empty label for echoDelaySeconds, plays the take, then holds the reply for 2
     /// seconds.
     /// </summary>
-    IEnumerator DelayPlay()
+    IEnumerator DelayPlay(AudioClip take)
     {
         echoPlaying = true;
         UIText.text = "";
         yield return new WaitForSeconds(echoDelaySeconds);
-        myAS.PlayOneShot(recording);
+        myAS.PlayOneShot(take);
         // mountainResponseText needs at least one entry; the int overload of Random.Range excludes
         // its upper bound, so every index drawn is valid.
         UIText.text = mountainResponseText[Random.Range(0, mountainResponseText.Length)];

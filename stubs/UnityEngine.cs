@@ -44,7 +44,7 @@ public static class Engine
 public class SerializeField : Attribute { }
 public enum KeyCode { Space, Escape }
 public record WaitForSeconds(float seconds);
-public class AudioClip { }
+public record AudioClip { public bool done; }
 public class RectTransform : Component { public Vector3 localScale; }
 public static class Time { public static float deltaTime; }
 public static class Debug { public static void LogError(object message) => Console.WriteLine(message); }
@@ -95,9 +95,9 @@ public class AudioSource : Component { public void PlayOneShot(AudioClip clip) =
 
 public static class Microphone
 {
-    static bool recording;
+    static AudioClip clip;
     public static string[] devices = ["Microphone"];
-    public static AudioClip Start(string device, bool loop, int seconds, int frequency) { recording = true; return new(); }
-    public static void End(string device) => recording = false;
-    public static bool IsRecording(string device) => recording;
+    public static AudioClip Start(string device, bool loop, int seconds, int frequency) => clip = new();
+    public static void End(string device) => clip.done = true;
+    public static bool IsRecording(string device) => clip is { done: false };
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One class: the engine is static.
 public class JobTests
 {
     StringWriter output = new();
@@ -56,8 +55,8 @@ public class JobTests
         Engine.Frame(1);
         Engine.Frame(1.5f);
         Assert.Equal("", text.text);
-        Engine.Frame(0.5f);
-        Assert.Contains("plays UnityEngine.AudioClip", output.ToString());
+        Engine.Frame(0.5f, KeyCode.Space);
+        Assert.Contains("plays AudioClip { done = True }", output.ToString());
         Assert.Equal("echo", text.text);
         Engine.Frame(2);
         Engine.Frame(1);
